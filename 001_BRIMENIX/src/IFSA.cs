@@ -45,6 +45,13 @@ namespace BRIMENIX
 		    Transition addPervasivePopTransition( string evt, ConditionDelegate[] conditions, ActionDelegate[] actions, string postEvent = null);
 		}
 
+		/// <summary>
+		/// A machine that is also a state of a parent machine.
+		/// </summary>
+		public interface HierarchicalFSA : PervasiveFSA, State
+		{
+		}
+
 		public interface State
 		{
 		    Transition addTransition( string evt, ConditionDelegate[] conditions, ActionDelegate[] actions, State nextState, string postEvent = null);
