@@ -84,9 +84,7 @@ public class Parser
 				       nextToken.tokenType);
 	}
 
-	// A call with no arguments passes an empty array, not null, so that case reaches the loop and
-	// always throws; only an explicit null skips matching.
-	if (symbols != null) { // match set passed
+	if (symbols != null && symbols.Length > 0) { // match set passed
 	    foreach(string s in symbols) {
 		if (nextToken.tokenString == s) {
 		    return s;

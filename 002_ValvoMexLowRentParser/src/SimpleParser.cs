@@ -73,9 +73,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != stringClass)
 			{
-				// At end of input LastTokenClass is null, so this message build throws
-				// NullReferenceException instead of ParsingException.
-				throw new ParsingException("Expected string token found " + tokenizer.LastTokenClass().GetClassName());
+				throw new ParsingException("Expected string token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
 			}
 
 			return tok;
@@ -86,7 +84,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != numberClass)
 			{
-				throw new ParsingException("Expected number token found " + tokenizer.LastTokenClass().GetClassName());
+				throw new ParsingException("Expected number token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
 			}
 
 			// Accepts both integer and fractional number tokens.
@@ -98,7 +96,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != punctuationClass)
 			{
-				throw new ParsingException("Expected punctuation token found " + tokenizer.LastTokenClass().GetClassName());
+				throw new ParsingException("Expected punctuation token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
 			}
 			
 			return tok;
@@ -109,7 +107,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != numberClass)
 			{
-				throw new ParsingException("Expected number token found " + tokenizer.LastTokenClass().GetClassName());
+				throw new ParsingException("Expected number token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
 			}
 			// The IsFloat check relies on numberClass keeping isFractional after its reset;
 			// ResetRecognizer only clears firstChar.

@@ -9,8 +9,7 @@ using System.Text;
 namespace ValvoMex.LowRentParser
 {
 /// <summary>
-/// A token's text and the state the tokenizer was in when it ended; EOF tokens may still carry text
-/// collected before the stream ran out.
+/// A token's text and the state the tokenizer was in when it ended.
 /// </summary>
 public struct Token
 {
@@ -80,10 +79,11 @@ public class Tokenizer
 		    // A symbol character is always only one character long.
 		    return new Token(((char)rdr.Read()).ToString(),
 				     TOKENTYPE.SYMBOL);
+		} else {
+		    // Whitespace and any other character is read and separates tokens.
+		    rdr.Read();
+		    state = TOKENTYPE.WHITESPACE;
 		}
-
-		// Whitespace and any character that is not a letter, digit or symbol leave state unchanged
-		// and are never read, so such a character makes this loop spin forever.
 		break;
 
 	    case TOKENTYPE.INTEGER:
@@ -130,9 +130,9 @@ public class Tokenizer
 	}
 
 	/** 
-	 * If we reach this point, we are at EOF
+	 * If we reach this point, we are at EOF; a token collected before it keeps its own type
 	 */
-	return new Token(token.ToString(), TOKENTYPE.EOF);
+	return new Token(token.ToString(), token.Length > 0 ? state : TOKENTYPE.EOF);
     }
 }
 }
