@@ -63,4 +63,30 @@ public class FSATests
         parent.DoEvent("won");
         Assert.Same(rest, parent.GetCurrentState());
     }
+
+    [Fact]
+    public void EventBusChangesEveryListeningMachineAndNotARemovedOne()
+    {
+        EventBus bus = new EventBus();
+        List<PervasiveFSAImpl> guards = new List<PervasiveFSAImpl>();
+        for (int i = 0; i < 2; i++)
+        {
+            PervasiveFSAImpl guard = new PervasiveFSAImpl("guard" + i);
+            State idle = guard.MakeNewState("idle");
+            State alert = guard.MakeNewState("alert");
+            guard.SetCurrentState(idle);
+            idle.addTransition("alarm", null, null, alert);
+            alert.addTransition("calm", null, null, idle);
+            bus.AddEventListener(guard);
+            guards.Add(guard);
+        }
+
+        bus.DoEvent("alarm");
+        Assert.All(guards, guard => Assert.Equal("alert", guard.GetCurrentState().GetName()));
+
+        bus.RemoveFSAListener(guards[1]);
+        bus.DoEvent("calm");
+        Assert.Equal("idle", guards[0].GetCurrentState().GetName());
+        Assert.Equal("alert", guards[1].GetCurrentState().GetName());
+    }
 }

@@ -6,12 +6,12 @@ using BRIMENIX.DraviTo;
 namespace BRIMENIX.Pathfinding
 {
     /// <summary>
-    /// The search runs in steps. Call StepCalculation until it returns true, then read a path.
+    /// The search runs in steps. Call StepCalculation until it returns false, then read a path.
     /// </summary>
     public interface Pathfinder
     {
         /// <summary>
-        /// Returns true if calculation is complete
+        /// Returns true while there is more to calculate, false once the calculation is complete
         /// </summary>
         bool StepCalculation();
         /// <summary>

@@ -99,9 +99,8 @@ public class CollectionMatchPatternNode : AbstractMatchPatternNode {
             str += node.ToString();
             str += ", ";
         }
-        // Assumes at least one child; with an empty list this cuts off the "(" and the last key
-        // character instead.
-        str = str.Substring(0,str.Length-2); // remove last comma & space
+        if (children.Count > 0)
+            str = str.Substring(0,str.Length-2); // remove last comma & space
         str+=")";
         return str;
     }

@@ -39,7 +39,7 @@ namespace BRIMENIX.RuleBased {
             switch(valType) {
                 case "Integer": return IntMatchPatternNode.MakeNode(nodeName, op, Int32.Parse(val));
                 case "Float":   return FloatMatchPatternNode.MakeNode(nodeName, op, float.Parse(val));
-                case "String":  return StringMatchPatternNode.MakeNode(nodeName, op, val);
+                case "strings": return StringMatchPatternNode.MakeNode(nodeName, op, val);
                 default:
                     throw new ParsingException("Unexpected value type " + valType);
             }
