@@ -73,7 +73,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != stringClass)
 			{
-				throw new ParsingException("Expected string token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
+				throw new ParsingException("Expected string token found " + LastTokenClassName());
 			}
 
 			return tok;
@@ -84,7 +84,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != numberClass)
 			{
-				throw new ParsingException("Expected number token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
+				throw new ParsingException("Expected number token found " + LastTokenClassName());
 			}
 
 			// Accepts both integer and fractional number tokens.
@@ -96,7 +96,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != punctuationClass)
 			{
-				throw new ParsingException("Expected punctuation token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
+				throw new ParsingException("Expected punctuation token found " + LastTokenClassName());
 			}
 			
 			return tok;
@@ -107,7 +107,7 @@ namespace ValvoMex.LowRentParser
 			string tok = tokenizer.NextToken();
 			if (tokenizer.LastTokenClass() != numberClass)
 			{
-				throw new ParsingException("Expected number token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
+				throw new ParsingException("Expected number token found " + LastTokenClassName());
 			}
 			// The IsFloat check relies on numberClass keeping isFractional after its reset;
 			// ResetRecognizer only clears firstChar.
@@ -134,6 +134,14 @@ namespace ValvoMex.LowRentParser
 		public CharacterClass LastTokenClass()
 		{
 			return tokenizer.LastTokenClass();
+		}
+
+		/**
+		 * The name of the last token's class for error messages, or "end of input" when the input ended.
+		 */
+		protected string LastTokenClassName()
+		{
+			return tokenizer.LastTokenClass()?.GetClassName() ?? "end of input";
 		}
 	}
 }

@@ -96,7 +96,7 @@ namespace ValvoMex.LowRentParser
 			if (tokenizer.LastTokenClass() != quotedStringClass)
 			{
 				// The returned text keeps its surrounding quotes.
-				throw new ParsingException("Expected quoted string token found " + (tokenizer.LastTokenClass()?.GetClassName() ?? "end of input"));
+				throw new ParsingException("Expected quoted string token found " + LastTokenClassName());
 			}
 
 			return tok;
