@@ -62,6 +62,12 @@ public class FSATests
 
         parent.DoEvent("won");
         Assert.Same(rest, parent.GetCurrentState());
+
+        HierarchicalFSAImpl top = new HierarchicalFSAImpl(null, "top");
+        State calm = top.MakeNewState("calm");
+        top.addTransition("won", null, null, calm);
+        Assert.NotNull(top.doEvent("won"));
+        Assert.Same(calm, top.GetCurrentState());
     }
 
     [Fact]

@@ -73,17 +73,26 @@ public class PathfindingTests
         Assert.Equal(new[] { new IVector2(1, 0) }, early.pathToEnd());
     }
 
-    [Fact]
-    public void WeightCornersMakesStraightStepsCostTwoAndDiagonalsThree()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void WeightCornersMakesStraightStepsCostTwoAndDiagonalsThree(bool aStar)
     {
         Recorder plain = new Recorder();
-        StepUntilDone(Make(false, 2, 1, new bool[3, 3], plain));
+        StepUntilDone(Make(aStar, 2, 1, new bool[3, 3], plain));
         Assert.Equal(2, plain.values[(2, 1)]);
 
         Recorder weighted = new Recorder();
-        StepUntilDone(Make(false, 2, 1, new bool[3, 3], weighted, weightCorners: true));
+        StepUntilDone(Make(aStar, 2, 1, new bool[3, 3], weighted, weightCorners: true));
         Assert.Equal(5, weighted.values[(2, 1)]);
         Assert.Equal(4, weighted.values[(2, 0)]);
+
+        // Two straight steps and a diagonal pass the wall at (2, 1) for the least cost, 7.
+        bool[,] walls = new bool[4, 4];
+        walls[2, 1] = true;
+        DijkstraPathfinder finder = Make(aStar, 3, 1, walls, null, weightCorners: true);
+        StepUntilDone(finder);
+        Assert.Equal(new[] { new IVector2(1, 0), new IVector2(2, 0), new IVector2(3, 1) }, finder.pathToEnd());
     }
 
     [Theory]

@@ -73,9 +73,9 @@ namespace BRIMENIX.FSA
 
         public Transition doEvent(string evt)
         {
-            // With no parent, the conditions and actions of local transitions receive null as
-            // their fsa.
-            return doEvent(parent, evt);
+            // With no parent, the conditions and actions of local transitions receive this machine
+            // as their fsa.
+            return doEvent(parent ?? this, evt);
         }
 
         public override Transition DoEvent(string evt)

@@ -55,18 +55,16 @@ namespace BRIMENIX.Pathfinding
 							// The Manhattan distance to the end is added, doubled when corners are
 							// weighted to match the doubled step costs. Example without weighting:
 							// oldVal 4, neighbour 3 across and 2 down from the end gives 4+1+5=10.
-							// The sum is what valueMap stores and compares.
+							// valueMap keeps the step cost alone; the sum orders the open list.
 							int weightValue = Math.Abs(endX - col) + Math.Abs(endY - row);
-							if(!weightCorners)
-								value += weightValue;
-							else
-								value += weightValue * 2;
+							if(weightCorners)
+								weightValue *= 2;
 							
 							if(valueMap[col,row] > value)
 							{
 								valueMap[col,row] = value;
 								FireCellChange(col, row, value);
-								openList.Add(new NodeRec(col,row,value));
+								openList.Add(new NodeRec(col,row,value + weightValue));
 							}
 						}
 					}
