@@ -71,6 +71,15 @@ public class PathfindingTests
         DijkstraPathfinder early = Make(aStar, 1, 0, new bool[6, 6], null, terminateEarly: true);
         Assert.True(StepUntilDone(early) < full);
         Assert.Equal(new[] { new IVector2(1, 0) }, early.pathToEnd());
+
+        // Past the wall at (1, 1), one straight step and three diagonals reach (3, 4).
+        bool[,] walls = new bool[5, 5];
+        walls[1, 1] = true;
+        Recorder listener = new Recorder();
+        DijkstraPathfinder around = Make(aStar, 3, 4, walls, listener, terminateEarly: true);
+        StepUntilDone(around);
+        Assert.Equal(4, listener.values[(3, 4)]);
+        Assert.Equal(4, around.pathToEnd().Length);
     }
 
     [Theory]

@@ -19,6 +19,7 @@ public class RuleBasedTests
         Assert.IsType<CollectionDatabaseNode>(db.children["pos"]);
         Assert.Equal(text, db.ToString());
         Assert.Equal(text, DatabaseFactory.MakeDatabase(db.ToString()).ToString());
+        CommaCulture.Run(() => Assert.Equal(text, DatabaseFactory.MakeDatabase(text).ToString()));
     }
 
     [Fact]
@@ -112,6 +113,7 @@ public class RuleBasedTests
     {
         Assert.Equal("agent(hp <3, armed)", DatabaseFactory.MakePattern("agent(hp < 3, armed)").ToString());
         Assert.Equal("agent()", new CollectionMatchPatternNode("agent", new List<MatchPatternNode>()).ToString());
+        CommaCulture.Run(() => Assert.Equal("agent(speed >2.5)", DatabaseFactory.MakePattern("agent(speed > 2.5)").ToString()));
     }
 
     [Fact]

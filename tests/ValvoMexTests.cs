@@ -41,6 +41,7 @@ public class ValvoMexTests
         Assert.Equal("+", parser.NextToken());
         Assert.IsType<SymbolCharacterClass>(parser.LastTokenClass());
         Assert.Equal(";", parser.ExpectPunctuation());
+        CommaCulture.Run(() => Assert.Equal(3.5f, new SimpleParser(new StringReader("3.5")).ExpectFloat()));
     }
 
     [Fact]
@@ -86,6 +87,7 @@ public class ValvoMexTests
         Assert.Equal(3, spaced.ExpectInt());
         Assert.Equal("4", spaced.Expect(Tokenizer.TOKENTYPE.STRING, Tokenizer.TOKENTYPE.INTEGER).tokenString);
         Assert.Equal(-1, spaced.Expect("go"));
+        CommaCulture.Run(() => Assert.Equal(3.5f, new Parser(new StringReader("3.5")).ExpectFloat()));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace ValvoMex.LowRentParser
@@ -63,9 +64,8 @@ public class Parser
 				     nextToken.tokenType);
 	}
 	
-	// float.Parse uses the current culture, so the dot-separated token may parse differently where
-	// the comma is the decimal separator.
-	return float.Parse(nextToken.tokenString);
+	// The dot is read as the decimal point in every culture.
+	return float.Parse(nextToken.tokenString, CultureInfo.InvariantCulture);
     }
 
     /**
@@ -91,8 +91,8 @@ public class Parser
 		}
 	    }
 
-	    throw new ParsingException("Expected symbols:" + symbols +
-				       ", found " + nextToken.tokenType);
+	    throw new ParsingException("Expected symbols:" + string.Join(" ", symbols) +
+				       ", found " + nextToken.tokenString);
 	} else { // No match set passed
 	    return nextToken.tokenString;
 	}
@@ -128,7 +128,7 @@ public class Parser
 	}
 
 	throw new ParsingException("Expected token types: " +
-				   tokenTypes + " found token type " +
+				   string.Join(" ", tokenTypes) + " found token type " +
 				   nextToken.tokenType);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace ValvoMex.LowRentParser
@@ -88,7 +89,7 @@ namespace ValvoMex.LowRentParser
 			}
 
 			// Accepts both integer and fractional number tokens.
-			return Single.Parse(tok);
+			return Single.Parse(tok, CultureInfo.InvariantCulture);
 		}
 		
 		public string ExpectPunctuation()

@@ -52,13 +52,14 @@ namespace BRIMENIX.Pathfinding
 								}
 							}
 							
-							// The Manhattan distance to the end is added, doubled when corners are
-							// weighted to match the doubled step costs. Example without weighting:
-							// oldVal 4, neighbour 3 across and 2 down from the end gives 4+1+5=10.
-							// valueMap keeps the step cost alone; the sum orders the open list.
-							int weightValue = Math.Abs(endX - col) + Math.Abs(endY - row);
+							// The least cost to the end on an open grid is added: the larger of the
+							// two distances, or twice it plus the smaller when corners are weighted.
+							// Example without weighting: oldVal 4, neighbour 3 across and 2 down
+							// from the end gives 4+1+3=8. valueMap keeps the step cost alone; the
+							// sum orders the open list.
+							int weightValue = Math.Max(Math.Abs(endX - col), Math.Abs(endY - row));
 							if(weightCorners)
-								weightValue *= 2;
+								weightValue += weightValue + Math.Min(Math.Abs(endX - col), Math.Abs(endY - row));
 							
 							if(valueMap[col,row] > value)
 							{

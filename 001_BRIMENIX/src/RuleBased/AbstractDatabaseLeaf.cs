@@ -48,13 +48,13 @@ namespace BRIMENIX.RuleBased
             return union;
         }
         /// <summary>
-        /// When the nodes are not equal, the argument itself is returned, not a copy.
+        /// When the nodes are not equal, a copy of this leaf is returned.
         /// </summary>
         public override DatabaseNode Subtract(DatabaseNode db)
         {
             if (this.NodeEquals(db))
                 return null;
-            return db;
+            return CloneIndividual();
         }
         //foreign node is a subnode of this node - first one is not in other node
         public override bool TrySubtract(DatabaseNode foreignNode)

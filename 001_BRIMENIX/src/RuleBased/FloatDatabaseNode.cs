@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace BRIMENIX.RuleBased
 {
@@ -14,7 +15,7 @@ namespace BRIMENIX.RuleBased
 
         public override String ToString()
         {
-            return GetKey() + " " + floatVal; // no quotes around strings
+            return GetKey() + " " + floatVal.ToString(CultureInfo.InvariantCulture); // no quotes around strings
         }
 
         public override DatabaseNode CloneIndividual()

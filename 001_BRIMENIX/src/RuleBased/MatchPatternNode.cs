@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace BRIMENIX.RuleBased {
 
@@ -143,7 +144,7 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         }
         
         public override string ToString() {
-            return GetKey()+" <"+val;
+            return GetKey()+" <"+val.ToString(CultureInfo.InvariantCulture);
         }
     }
             
@@ -159,7 +160,7 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         }
         
         public override string ToString() {
-            return GetKey()+" >"+val;
+            return GetKey()+" >"+val.ToString(CultureInfo.InvariantCulture);
         }
     }
     
@@ -175,7 +176,7 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         }
         
         public override string ToString() {
-            return GetKey()+" =="+val;
+            return GetKey()+" =="+val.ToString(CultureInfo.InvariantCulture);
         }
     }
     
@@ -191,7 +192,7 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         }
         
         public override string ToString() {
-            return GetKey() + " !=" + val;
+            return GetKey() + " !=" + val.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

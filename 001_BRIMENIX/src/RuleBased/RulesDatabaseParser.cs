@@ -260,7 +260,7 @@ public class RulesDatabaseParser : Parser
     	            	DebugLocation(36, 5);
     	            	f=(IToken)Match(input,FLOAT,Follow._FLOAT_in_node_tail478);
     	            	DebugLocation(37, 3);
-    	            	node = new FloatDatabaseNode(name, float.Parse((f!=null?f.Text:null)));
+    	            	node = new FloatDatabaseNode(name, float.Parse((f!=null?f.Text:null), System.Globalization.CultureInfo.InvariantCulture));
 
     	            }
     	            break;

@@ -265,7 +265,7 @@ public class RulesPatternParser : Parser {
             	    	DebugLocation(46, 15);
             	    	val=(IToken)Match(input,FLOAT,Follow._FLOAT_in_match_node_tail300);
             	    	DebugLocation(46, 26);
-            	    	node = FloatMatchPatternNode.MakeNode(name, (operator7 != null) ? input.ToString(operator7.Start, operator7.Stop) : null, float.Parse((val != null) ? val.Text : null));
+            	    	node = FloatMatchPatternNode.MakeNode(name, (operator7 != null) ? input.ToString(operator7.Start, operator7.Stop) : null, float.Parse((val != null) ? val.Text : null, System.Globalization.CultureInfo.InvariantCulture));
             	    }
             	    break;
             	case 4 :

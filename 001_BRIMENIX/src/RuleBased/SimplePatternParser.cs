@@ -1,6 +1,7 @@
 using ValvoMex.LowRentParser;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace BRIMENIX.RuleBased {
@@ -38,7 +39,7 @@ namespace BRIMENIX.RuleBased {
             string valType = parser.LastTokenClass().GetClassName();
             switch(valType) {
                 case "Integer": return IntMatchPatternNode.MakeNode(nodeName, op, Int32.Parse(val));
-                case "Float":   return FloatMatchPatternNode.MakeNode(nodeName, op, float.Parse(val));
+                case "Float":   return FloatMatchPatternNode.MakeNode(nodeName, op, float.Parse(val, CultureInfo.InvariantCulture));
                 case "strings": return StringMatchPatternNode.MakeNode(nodeName, op, val);
                 default:
                     throw new ParsingException("Unexpected value type " + valType);
@@ -47,7 +48,7 @@ namespace BRIMENIX.RuleBased {
 
         /// <summary>
         /// A group needs at least one entry and ends at ")"; anything other than "," or ")" after
-        /// an entry is left to Expect to reject.
+        /// an entry throws.
         /// </summary>
         private static List<MatchPatternNode> MatchList (ValvoMex.LowRentParser.SimpleParser parser) {
             List<MatchPatternNode> nodes = new List<MatchPatternNode>();
@@ -56,6 +57,8 @@ namespace BRIMENIX.RuleBased {
                 key = parser.ExpectString();
                 nodes.Add(MatchNodeTail(key, parser));
                 key = parser.Expect(",", ")");
+                if (key == null)
+                    throw new ParsingException("Expected , or ) after a pattern group entry");
             } while (key != ")");
             return nodes;
         }
