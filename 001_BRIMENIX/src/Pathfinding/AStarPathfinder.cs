@@ -57,9 +57,10 @@ namespace BRIMENIX.Pathfinding
 							// Example without weighting: oldVal 4, neighbour 3 across and 2 down
 							// from the end gives 4+1+3=8. valueMap keeps the step cost alone; the
 							// sum orders the open list.
-							int weightValue = Math.Max(Math.Abs(endX - col), Math.Abs(endY - row));
+							int dx = Math.Abs(endX - col), dy = Math.Abs(endY - row);
+							int weightValue = Math.Max(dx, dy);
 							if(weightCorners)
-								weightValue += weightValue + Math.Min(Math.Abs(endX - col), Math.Abs(endY - row));
+								weightValue += weightValue + Math.Min(dx, dy);
 							
 							if(valueMap[col,row] > value)
 							{
