@@ -67,15 +67,15 @@ public class Tokenizer
 	    case TOKENTYPE.EOF:
 		// we're new here, this is the first char of our token
 
-		if (Char.IsLetter((char)nextChar)) {
+		if (Char.IsLetter(nextChar)) {
 		    state = TOKENTYPE.STRING;
 		    token.Append((char)rdr.Read());
 
-		} else if (Char.IsDigit((char)nextChar)) {
+		} else if (Char.IsDigit(nextChar)) {
 		    state = TOKENTYPE.INTEGER;
 		    token.Append((char)rdr.Read());
 
-		} else if (Char.IsSymbol((char)nextChar)) {
+		} else if (Char.IsSymbol(nextChar)) {
 		    // A symbol character is always only one character long.
 		    return new Token(((char)rdr.Read()).ToString(),
 				     TOKENTYPE.SYMBOL);
@@ -94,7 +94,7 @@ public class Tokenizer
 		    state = TOKENTYPE.FLOAT;
 		    token.Append((char)rdr.Read());
 
-		} else if (Char.IsDigit((char)nextChar)) {
+		} else if (Char.IsDigit(nextChar)) {
 		    token.Append((char)rdr.Read());
 
 		} else {
@@ -106,7 +106,7 @@ public class Tokenizer
 	    case TOKENTYPE.FLOAT:
 		// We have already seen a decimal point
 
-		if (Char.IsDigit((char)nextChar)) {
+		if (Char.IsDigit(nextChar)) {
 		    token.Append((char)rdr.Read());
 
 		} else {
@@ -118,7 +118,7 @@ public class Tokenizer
 	    case TOKENTYPE.STRING:
 		// We have already seen one or more characters.
 		
-		if (Char.IsLetterOrDigit((char)nextChar)) {
+		if (Char.IsLetterOrDigit(nextChar)) {
 		    token.Append((char)rdr.Read());
 		    
 		} else {

@@ -30,7 +30,7 @@ namespace BRIMENIX.Pathfinding
 				}
 			}
 			
-			int oldVal = (int)valueMap[X.x,X.y];
+			int oldVal = valueMap[X.x,X.y];
 			for(int row = X.y-1; row < (X.y+2); row++)
 			{
 				for(int col = X.x-1; col < (X.x+2); col++)

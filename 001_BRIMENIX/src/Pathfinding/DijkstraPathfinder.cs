@@ -123,7 +123,7 @@ namespace BRIMENIX.Pathfinding
 				}
 			}
 			
-			int oldVal = (int)valueMap[X.x,X.y];
+			int oldVal = valueMap[X.x,X.y];
 			for(int row = X.y-1; row < (X.y+2); row++)
 			{
 				for(int col = X.x-1; col < (X.x+2); col++)
@@ -204,7 +204,7 @@ namespace BRIMENIX.Pathfinding
 					{
 						if((col >= 0 && col < valueMap.GetLength(0)) && (row >= 0 && row < valueMap.GetLength(1)))
 						{
-							int curVal = (int)valueMap[col,row];
+							int curVal = valueMap[col,row];
 							
 							// Wall cells are skipped.
 							if(curVal > int.MinValue)
