@@ -136,9 +136,9 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is FloatDatabaseNode) {
-                FloatDatabaseNode xif = (FloatDatabaseNode)dbn;
+                FloatDatabaseNode fact = (FloatDatabaseNode)dbn;
                 // A match returns a copy of this fact alone, not the tree under it.
-                if (xif.floatVal < val) return xif.CloneIndividual();
+                if (fact.floatVal < val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -153,8 +153,8 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is FloatDatabaseNode) {
-                FloatDatabaseNode xif = (FloatDatabaseNode)dbn;
-                if (xif.floatVal > val) return xif.CloneIndividual();
+                FloatDatabaseNode fact = (FloatDatabaseNode)dbn;
+                if (fact.floatVal > val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -169,8 +169,8 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is FloatDatabaseNode) {
-                FloatDatabaseNode xif = (FloatDatabaseNode)dbn;
-                if (xif.floatVal == val) return xif.CloneIndividual();
+                FloatDatabaseNode fact = (FloatDatabaseNode)dbn;
+                if (fact.floatVal == val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -185,8 +185,8 @@ public abstract class FloatMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is FloatDatabaseNode) {
-                FloatDatabaseNode xif = (FloatDatabaseNode)dbn;
-                if (xif.floatVal != val) return xif.CloneIndividual();
+                FloatDatabaseNode fact = (FloatDatabaseNode)dbn;
+                if (fact.floatVal != val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -223,8 +223,8 @@ public abstract class IntMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is IntDatabaseNode) {
-                IntDatabaseNode xif = (IntDatabaseNode)dbn;
-                if (xif.intVal < val) return xif.CloneIndividual();
+                IntDatabaseNode fact = (IntDatabaseNode)dbn;
+                if (fact.intVal < val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -239,8 +239,8 @@ public abstract class IntMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is IntDatabaseNode) {
-                IntDatabaseNode xif = (IntDatabaseNode)dbn;
-                if (xif.intVal > val) return xif.CloneIndividual();
+                IntDatabaseNode fact = (IntDatabaseNode)dbn;
+                if (fact.intVal > val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -255,8 +255,8 @@ public abstract class IntMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is IntDatabaseNode) {
-                IntDatabaseNode xif = (IntDatabaseNode)dbn;
-                if (xif.intVal == val) return xif.CloneIndividual();
+                IntDatabaseNode fact = (IntDatabaseNode)dbn;
+                if (fact.intVal == val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -271,8 +271,8 @@ public abstract class IntMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is IntDatabaseNode) {
-                IntDatabaseNode xif = (IntDatabaseNode)dbn;
-                if (xif.intVal != val) return xif.CloneIndividual();
+                IntDatabaseNode fact = (IntDatabaseNode)dbn;
+                if (fact.intVal != val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -309,9 +309,9 @@ public abstract class StringMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is StringDatabaseNode) {
-                StringDatabaseNode xif = (StringDatabaseNode)dbn;
+                StringDatabaseNode fact = (StringDatabaseNode)dbn;
                 // A null fact value would throw here rather than fail to match.
-                if (xif.stringVal.CompareTo(val) < 0) return xif.CloneIndividual();
+                if (fact.stringVal.CompareTo(val) < 0) return fact.CloneIndividual();
             }
             return null;
         }
@@ -326,8 +326,8 @@ public abstract class StringMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is StringDatabaseNode) {
-                StringDatabaseNode xif = (StringDatabaseNode)dbn;
-                if (xif.stringVal.CompareTo(val) > 0) return xif.CloneIndividual();
+                StringDatabaseNode fact = (StringDatabaseNode)dbn;
+                if (fact.stringVal.CompareTo(val) > 0) return fact.CloneIndividual();
             }
             return null;
         }
@@ -342,8 +342,8 @@ public abstract class StringMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is StringDatabaseNode) {
-                StringDatabaseNode xif = (StringDatabaseNode)dbn;
-                if (xif.stringVal == val) return xif.CloneIndividual();
+                StringDatabaseNode fact = (StringDatabaseNode)dbn;
+                if (fact.stringVal == val) return fact.CloneIndividual();
             }
             return null;
         }
@@ -358,8 +358,8 @@ public abstract class StringMatchPatternNode : AbstractMatchPatternNode {
         
         protected override DatabaseNode MatchValues (DatabaseNode dbn) {
             if (dbn is StringDatabaseNode) {
-                StringDatabaseNode xif = (StringDatabaseNode)dbn;
-                if (xif.stringVal != val) return xif.CloneIndividual();
+                StringDatabaseNode fact = (StringDatabaseNode)dbn;
+                if (fact.stringVal != val) return fact.CloneIndividual();
             }
             return null;
         }

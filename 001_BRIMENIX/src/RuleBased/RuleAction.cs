@@ -15,9 +15,9 @@ namespace BRIMENIX.RuleBased {
         /// database; returns whether it fired.
         /// </summary>
         public bool Try(DatabaseNode database) {
-            DatabaseNode uir = rule.Decision(database);
-            if (uir != null) {
-                action(uir);
+            DatabaseNode result = rule.Decision(database);
+            if (result != null) {
+                action(result);
                 return true;
             }
             return false;
