@@ -26,8 +26,7 @@ namespace BRIMENIX.DecisionTrees
             // IsMatch succeeds on a match anywhere in the string unless the pattern is anchored
             // with ^ and $. A null stored value throws ArgumentNullException.
             string value = (string)valueStore[testValueName];
-            bool isMatch = regExp.IsMatch (value);
-            return isMatch;
+            return regExp.IsMatch (value);
         }
     }
 }

@@ -13,11 +13,11 @@ namespace BRIMENIX.RuleBased {
     {
         public static MatchPatternNode ParseString (string pattern) {
             TextReader   textReader = new StringReader(pattern);
-            ValvoMex.LowRentParser.SimpleParser    parser     = new ValvoMex.LowRentParser.SimpleParser(textReader);
+            SimpleParser parser     = new SimpleParser(textReader);
             return MatchNode(parser);
         }
 
-        private static MatchPatternNode MatchNode(ValvoMex.LowRentParser.SimpleParser parser) {
+        private static MatchPatternNode MatchNode(SimpleParser parser) {
             string word = parser.ExpectString();
             return MatchNodeTail(word, parser);
         }
@@ -26,7 +26,7 @@ namespace BRIMENIX.RuleBased {
         /// A key followed by none of the five operators becomes an any-value node, and "(" opens a
         /// nested group, so only a comparison reads a value token.
         /// </summary>
-        private static MatchPatternNode MatchNodeTail(string nodeName, ValvoMex.LowRentParser.SimpleParser parser) {
+        private static MatchPatternNode MatchNodeTail(string nodeName, SimpleParser parser) {
             string op = parser.Expect("(", "<", ">", "!=", "=="); // the keyword.
             if (op == null) {
                 return AnyValuePatternNode.MakeNode(nodeName);
@@ -50,7 +50,7 @@ namespace BRIMENIX.RuleBased {
         /// A group needs at least one entry and ends at ")"; anything other than "," or ")" after
         /// an entry throws.
         /// </summary>
-        private static List<MatchPatternNode> MatchList (ValvoMex.LowRentParser.SimpleParser parser) {
+        private static List<MatchPatternNode> MatchList (SimpleParser parser) {
             List<MatchPatternNode> nodes = new List<MatchPatternNode>();
             string key;
             do {
