@@ -193,14 +193,14 @@ namespace BRIMENIX.RuleBased
                 throw new ArgumentException("Cannot intersect non-matching collections");
 
             // the db we are intersecting with
-            Dictionary<string, DatabaseNode> isDict
+            Dictionary<string, DatabaseNode> intersectChildren
                 = ((CollectionDatabaseNode)intersectNode).children;
             List<DatabaseNode> removals = new List<DatabaseNode>();
 
             // do it on this's children so we can intersect it right
             foreach (DatabaseNode child in this.children.Values)
             {
-                if (!isDict.ContainsKey(child.GetKey()))
+                if (!intersectChildren.ContainsKey(child.GetKey()))
                 {
                     // removals can't be a dictionary so we can avoid a
                     // kind of dictionary we can't remove from while
@@ -210,7 +210,7 @@ namespace BRIMENIX.RuleBased
                 }
                 if (child is CollectionDatabaseNode)
                 {
-                    ((CollectionDatabaseNode)child).IntersectionInPlace(isDict[child.GetKey()]);
+                    ((CollectionDatabaseNode)child).IntersectionInPlace(intersectChildren[child.GetKey()]);
                 }
             }
 
